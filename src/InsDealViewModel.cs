@@ -7,6 +7,7 @@ using BRITEREX.GlobalContext;
 using BRITEREX.ThemeWF.Skin;
 using System.Collections.Generic;
 using System.ComponentModel;
+using IClientCacheReader = BRITEREX.Cache.IClientCacheReader;
 
 namespace BRITEREX.Menu.Ins.RzrqPackageIns
 {

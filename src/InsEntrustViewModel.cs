@@ -10,6 +10,7 @@ using BRITEREX.BizControlWF.GridControls;
 using BRITEREX.ThemeWF.Skin;
 using BRITEREX.Common;
 using BRITEREX.Cache.EquityCache;
+using IClientCacheReader = BRITEREX.Cache.IClientCacheReader;
 
 
 namespace BRITEREX.Menu.Ins.RzrqPackageIns

@@ -8,6 +8,7 @@ using BRITEREX.GlobalContext;
 using BRITEREX.Common;
 using BRITEREX.BizControl.Rzrq;
 using BRITEREX.EquityCommon;
+using IClientCacheReader = BRITEREX.Cache.IClientCacheReader;
 
 
 namespace BRITEREX.Menu.Ins.RzrqPackageIns

@@ -357,9 +357,9 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             {
                 if (string.IsNullOrEmpty(localParentKey))
                 {
-                    // The parent row is matched by instruction id plus IndexDailyModify, so this
-                    // must equal the parent model's key format.
-                    localParentKey = string.Format("{0}#{1}", InsStockCache.InsId, InsStockCache.IndexDailyModify);
+                    // The parent row is matched by instruction id plus IndexDailyModify, in the
+                    // parent model's key format ("InsId-IndexDailyModify").
+                    localParentKey = string.Format("{0}-{1}", InsStockCache.InsId, InsStockCache.IndexDailyModify);
                 }
 
                 return localParentKey;

@@ -256,9 +256,9 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             {
                 if (string.IsNullOrEmpty(localParentKey))
                 {
-                    // Every row uses "-1" as its parent, so instruction rows sit at the top level
-                    // of the tree.
-                    localParentKey = string.Format("{0}", -1);
+                    // Every row uses "0" as its parent, the mark of a top-level row, so instruction
+                    // rows sit at the top level of the tree.
+                    localParentKey = string.Format("{0}", 0);
                 }
                 return localParentKey;
             }
