@@ -142,6 +142,10 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             {
                 components.Dispose();
             }
+            if (disposing && localInsManageView != null && localInsManageView.Created)
+            {
+                localInsManageView.Close();
+            }
             base.Dispose(disposing);
         }
         #endregion

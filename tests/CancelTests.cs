@@ -104,6 +104,21 @@ namespace RzrqPackageIns.Tests
         });
 
         [Fact]
+        public void AFailedCallReachesTheUserWithTheTextsOfResources() => Ui.Run(() =>
+        {
+            var tree = InsTreeTests.Open(out var view);
+            var presenter = Ui.Field<IRzrqPackageInsPanelPresenter>(Ui.Find<PackageInsQueryPanel>(view).First(), "localPres");
+            string message = null;
+            Ui.OnModal<MessageBoxForm>(d => { message = d.Text; d.DialogResult = DialogResult.OK; });
+            BRITEREX.GlobalContext.GContext.Register(new BRITEREX.Service.EQ.LSControllerEQ(new BRITEREX.Cache.Service.TradingServer(new Newtonsoft.Json.Linq.JObject())));
+
+            presenter.InsCancel(new List<IInsViewModel> { InsTreeTests.Ins(tree, 11) }, "");
+
+            Ui.WaitFor(() => message != null, "the failure");
+            Assert.Equal("两融篮子指令撤销失败,指令请求子程序失败" + System.Environment.NewLine + "两融篮子指令撤销失败", message);
+        });
+
+        [Fact]
         public void OnlyATipWhenNothingCanBeCancelled() => Ui.Run(() =>
         {
             var tree = InsTreeTests.Open(out var view);

@@ -53,7 +53,10 @@ namespace RzrqPackageIns.Tests
             Assert.Equal("超过可用保证金", tip);
             Assert.DoesNotContain(server.Snapshot("EquityIns"), r => (int)r["InsId"] == 21);
 
-            Ui.Named<ComboBox>(order, "cmbFund").SelectedIndex = 1;
+            var funds = Ui.Named<ComboBox>(order, "cmbFund");
+            funds.SelectedIndex = 2;
+            Assert.Equal(100000, Ui.Find<ComMoneyBarPanel>(view).First().AvailableDeposit);
+            funds.SelectedIndex = 1;
             Assert.Equal(5000, Ui.Find<ComMoneyBarPanel>(view).First().AvailableDeposit);
         });
 

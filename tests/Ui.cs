@@ -30,7 +30,8 @@ namespace RzrqPackageIns.Tests
                 catch (Exception ex) { error = ex; }
                 finally
                 {
-                    foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                    try { foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose(); }
+                    catch (Exception ex) { error = error ?? ex; }
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);

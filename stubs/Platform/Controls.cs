@@ -72,7 +72,14 @@ namespace BRITEREX.BaseControlWF
         public ORadioButtonStyle RadioStyle { get; set; }
     }
 
-    public class OFlatButtonH28 : Button
+    public class OFlatButton : Button
+    {
+        public string DialogName { get; set; }
+        public string MenuName2 { get; set; }
+        public string MenuName3 { get; set; }
+    }
+
+    public class OFlatButtonH28 : OFlatButton
     {
         public OFlatButtonH28()
         {
@@ -80,17 +87,11 @@ namespace BRITEREX.BaseControlWF
         }
 
         public EButtonTypeH28 EButtonType { get; set; }
-        public string DialogName { get; set; }
-        public string MenuName2 { get; set; }
-        public string MenuName3 { get; set; }
     }
 
-    public class OFlatButtonH20 : Button
+    public class OFlatButtonH20 : OFlatButton
     {
         public EButtonTypeH20 EButtonType { get; set; }
-        public string DialogName { get; set; }
-        public string MenuName2 { get; set; }
-        public string MenuName3 { get; set; }
     }
 
     public class OTabControl : TabControl, ISupportInitialize

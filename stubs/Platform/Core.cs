@@ -50,8 +50,9 @@ namespace BRITEREX.TaskWF
 
         public void StopInvoke<T1, T2>(Action<AsyncContext, T1, T2> method)
         {
-            var context = find(method);
-            if (context != null) context.NeedStop = true;
+            lock (running)
+                foreach (var run in running)
+                    if (run.Key.Equals(method)) run.Value.NeedStop = true;
         }
 
         public void CallView(Action callback) => callback();
@@ -61,7 +62,7 @@ namespace BRITEREX.TaskWF
         {
             lock (running)
                 foreach (var run in running)
-                    if (run.Key.Equals(method) && !run.Value.NeedStop) return run.Value;
+                    if (run.Key.Equals(method)) return run.Value;
             return null;
         }
 

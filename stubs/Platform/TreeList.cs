@@ -348,9 +348,6 @@ namespace DevExpress.XtraTreeList
         }
 
         static int depth(TreeListNode node) => node.ParentNode == null ? 0 : 1 + depth(node.ParentNode);
-
-        /// <summary>Redraws the cells from the current rows.</summary>
-        public void RefreshCells() => grid.Invalidate();
     }
 }
 
