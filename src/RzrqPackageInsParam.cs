@@ -18,7 +18,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         /// <summary>
         /// 参数文件
         /// </summary>
-        public static string FilePath
+        private static string FilePath
         {
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BRITEREX", "RzrqPackageInsParam.txt"); }
         }

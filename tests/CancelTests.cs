@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BRITEREX.BizControlWF.GridControls;
 using BRITEREX.Common;
@@ -90,7 +90,8 @@ namespace RzrqPackageIns.Tests
             Assert.Equal("5", status(server, 11));
             Assert.Equal("7", status(server, 13));
             Assert.False(RzrqPackageInsParam.Get().指令撤消成功提示);
-            Assert.Contains("False", File.ReadAllText(RzrqPackageInsParam.FilePath));
+            typeof(RzrqPackageInsParam).GetField("localParam", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Assert.False(RzrqPackageInsParam.Get().指令撤消成功提示);
 
             // With the prompt turned off, a later success shows no result dialog.
             var shown = false;

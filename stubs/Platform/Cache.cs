@@ -46,6 +46,7 @@ namespace BRITEREX.Cache
         readonly string name;
         readonly Type rowType;
         readonly Func<T, object[]> keyOf;
+        readonly int keyCount;
         List<T> rows = new List<T>();
         Dictionary<string, T> index = new Dictionary<string, T>();
 
@@ -55,6 +56,7 @@ namespace BRITEREX.Cache
             this.name = name;
             this.rowType = rowType;
             this.keyOf = keyOf;
+            keyCount = keyOf((T)Activator.CreateInstance(rowType)).Length;
         }
 
         public List<T> Rows => rows;
@@ -74,8 +76,7 @@ namespace BRITEREX.Cache
         /// <summary>The row with these keys (extra arguments are ignored), or an empty row.</summary>
         public T GetPK(params object[] keys)
         {
-            var n = keyOf((T)Activator.CreateInstance(rowType)).Length;
-            if (index.TryGetValue(keyText(keys, n), out var row))
+            if (index.TryGetValue(keyText(keys, keyCount), out var row))
                 return row;
             var empty = (T)Activator.CreateInstance(rowType);
             ((CacheRow)(object)empty).Missing = true;

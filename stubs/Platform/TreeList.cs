@@ -293,12 +293,12 @@ namespace DevExpress.XtraTreeList
             }
             foreach (var root in Nodes) addRows(root);
             if (rowNodes.Count > 0) grid.Rows.Add(rowNodes.Count);
-            grid.ClearSelection();
-            for (int i = 0; i < rowNodes.Count; i++)
-                if (selectedKeys.Contains(keyOf(rowNodes[i].Data, KeyFieldName))) grid.Rows[i].Selected = true;
             var old = focused;
             focused = focusedKey != null && byKey.TryGetValue(focusedKey, out var same) ? same : null;
             showFocus();
+            grid.ClearSelection();
+            for (int i = 0; i < rowNodes.Count; i++)
+                if (selectedKeys.Contains(keyOf(rowNodes[i].Data, KeyFieldName))) grid.Rows[i].Selected = true;
             syncing = false;
             if (focused == null && old != null && Nodes.Count > 0)
                 FocusedNode = Nodes.FirstNode;
