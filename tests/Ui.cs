@@ -23,6 +23,8 @@ namespace RzrqPackageIns.Tests
         /// <summary>Runs the body on a fresh UI thread; fails after a minute.</summary>
         public static void Run(Action body)
         {
+            // The menu's settings file goes to a folder of the tests' own, not the user's.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "rzrq-tests-config"));
             Exception error = null;
             var thread = new Thread(() =>
             {
