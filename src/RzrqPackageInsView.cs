@@ -18,6 +18,8 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         private PackageInsView localPackageInsView;
         private InsManageView localInsManageView;
         private MouldManageView localMouldManageView;
+        // InsManageView.Close needs the view's OnLoad to have run; its handle is already gone when the menu is disposed.
+        private bool localInsManageViewLoaded;
 
         /// <summary>
         /// 构造函数
@@ -78,6 +80,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                         if (this.Parent != null)
                             LockWindowUpdate(this.Parent.Handle);//将对话框设置为不允许重绘
                         localInsManageView = new InsManageView();
+                        localInsManageView.Load += (s, args) => localInsManageViewLoaded = true;
                         localInsManageView.Dock = DockStyle.Fill;
                         tabInsManage.Controls.Add(localInsManageView);
                     }
@@ -142,7 +145,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             {
                 components.Dispose();
             }
-            if (disposing && localInsManageView != null && localInsManageView.Created)
+            if (disposing && localInsManageViewLoaded)
             {
                 localInsManageView.Close();
             }

@@ -50,16 +50,19 @@ namespace RzrqPackageIns.Tests
         });
 
         [Fact]
-        public void CloseStopsTheRefresh() => Ui.Run(() =>
+        public void ClosingTheMenuStopsItsRefresh() => Ui.Run(() =>
         {
             var server = Ui.Server();
-            var tree = InsTreeTests.Open(server, out var view);
-            view.Close();
+            var closed = InsTreeTests.Open(server, out var view);
+            var shown = closed.DataSource;
+            view.FindForm().Close();
+            var tree = InsTreeTests.Open(server, out _);
 
             server.Update("EquityIns", rows => rows.First(r => (int)r["InsId"] == 11)["InsStatus"] = "3");
+            Ui.WaitFor(() => Ui.CellText(tree, InsTreeTests.Ins(tree, 11), "指令状态") == "已分发", "the reopened menu's refresh");
             Ui.Pump(1500);
 
-            Assert.Equal("未处理", Ui.CellText(tree, InsTreeTests.Ins(tree, 11), "指令状态"));
+            Assert.Same(shown, closed.DataSource);
         });
     }
 }
