@@ -105,6 +105,28 @@ namespace RzrqPackageIns.Tests
         });
 
         [Fact]
+        public void CtrlClickAddsASecondInstructionAndBothAreCancelled() => Ui.Run(() =>
+        {
+            RzrqPackageInsParam.Save(new RzrqPackageInsParam());
+            var server = Ui.Server();
+            var tree = InsTreeTests.Open(server, out var view);
+            var grid = Ui.Cells(tree);
+            System.Drawing.Point row(int insId) => grid.GetCellDisplayRectangle(0, Ui.Flat(tree.Nodes).FindIndex(n => n.Data == InsTreeTests.Ins(tree, insId)), false).Location + new System.Drawing.Size(5, 5);
+            List<InsCancelConfirmViewModel> confirm = null;
+            Ui.OnModal<TreeConfirmDialog<InsCancelConfirmViewModel>>(d => { confirm = (List<InsCancelConfirmViewModel>)Ui.Tree(d).DataSource; d.DialogResult = DialogResult.OK; });
+            Ui.OnModal<TreeResultDialog<InsCancelOut>>(d => d.DialogResult = DialogResult.OK);
+
+            Ui.Click(grid, row(11));
+            Ui.Click(grid, row(12), ctrl: true);
+
+            Assert.Equal(new[] { 12, 11 }, tree.Selection.Select(n => ((IInsViewModel)n.Data).InsId));
+            Assert.Equal(12, ((IInsViewModel)tree.FocusedNode.Data).InsId);
+            cancel(view);
+            Ui.WaitFor(() => status(server, 11) == "5" && status(server, 12) == "5", "both cancelled");
+            Assert.Equal(new[] { 12, 11 }, confirm.Where(c => c.IsGroupRow()).Select(c => c.InsId));
+        });
+
+        [Fact]
         public void AFailedCallReachesTheUserWithTheTextsOfResources() => Ui.Run(() =>
         {
             var tree = InsTreeTests.Open(out var view);

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using BRITEREX.Cache.Service;
@@ -134,6 +135,34 @@ namespace RzrqPackageIns.Tests
         /// <summary>The nodes in the order the tree shows them.</summary>
         public static List<DevExpress.XtraTreeList.Nodes.TreeListNode> Flat(IEnumerable<DevExpress.XtraTreeList.Nodes.TreeListNode> nodes) =>
             nodes.SelectMany(n => new[] { n }.Concat(Flat(n.Nodes))).ToList();
+
+        /// <summary>A click of the X server's own pointer at that point of the control, Ctrl held if asked (XTest).</summary>
+        public static void Click(Control control, System.Drawing.Point at, bool ctrl = false)
+        {
+            var display = XOpenDisplay(null);
+            var screen = control.PointToScreen(at);
+            var ctrlKey = XKeysymToKeycode(display, 0xffe3);
+            void send(Action fake)
+            {
+                fake();
+                XFlush(display);
+                Pump(100);
+            }
+            send(() => XTestFakeMotionEvent(display, -1, screen.X, screen.Y, 0));
+            if (ctrl) send(() => XTestFakeKeyEvent(display, ctrlKey, true, 0));
+            send(() => XTestFakeButtonEvent(display, 1, true, 0));
+            send(() => XTestFakeButtonEvent(display, 1, false, 0));
+            if (ctrl) send(() => XTestFakeKeyEvent(display, ctrlKey, false, 0));
+            XCloseDisplay(display);
+        }
+
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(string name);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
+        [DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, int keysym);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, int delay);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, int keycode, bool press, int delay);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeButtonEvent(IntPtr display, int button, bool press, int delay);
 
         public static IList Rows(Control gridOwner) => (IList)Find<DataGridView>(gridOwner).First().DataSource;
     }

@@ -312,9 +312,11 @@ namespace DevExpress.XtraTreeList
 
         void showFocus()
         {
+            var row = focused == null ? -1 : rowNodes.IndexOf(focused);
+            // Setting the current cell selects its row alone: left as it is where the grid has put it (a Ctrl- or Shift-click).
+            if (row == (grid.CurrentCell?.RowIndex ?? -1)) return;
             var wasSyncing = syncing;
             syncing = true;
-            var row = focused == null ? -1 : rowNodes.IndexOf(focused);
             try
             {
                 grid.CurrentCell = row < 0 || grid.Columns.Count == 0 ? null : grid.Rows[row].Cells[grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index];
