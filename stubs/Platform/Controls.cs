@@ -52,7 +52,15 @@ namespace BRITEREX.BaseControlWF
     public enum EButtonTypeH28 { Normal, Ok, Cancel, Close }
     public enum EButtonTypeH20 { Normal }
 
-    public class OPanel : Panel { }
+    /// <summary>The terminal's dark panel, with the regular text colour.</summary>
+    public class OPanel : Panel
+    {
+        public OPanel()
+        {
+            BackColor = Color.FromArgb(34, 34, 34);
+            ForeColor = Color.Gainsboro;
+        }
+    }
 
     public class OLabel : Label
     {
@@ -81,11 +89,6 @@ namespace BRITEREX.BaseControlWF
 
     public class OFlatButtonH28 : OFlatButton
     {
-        public OFlatButtonH28()
-        {
-            ForeColor = SystemColors.ControlText;
-        }
-
         public EButtonTypeH28 EButtonType { get; set; }
     }
 

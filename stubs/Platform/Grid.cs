@@ -110,6 +110,9 @@ namespace BRITEREX.BizControlWF.GridControls
             AllowUserToDeleteRows = false;
             RowHeadersVisible = false;
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            // The terminal's dark skin, which the row cell colours are made for.
+            BackgroundColor = DefaultCellStyle.BackColor = Color.FromArgb(34, 34, 34);
+            DefaultCellStyle.ForeColor = Color.Gainsboro;
             CellFormatting += onCellFormatting;
         }
 
@@ -129,8 +132,13 @@ namespace BRITEREX.BizControlWF.GridControls
         protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
         {
             base.OnDataBindingComplete(e);
+            // Each column as wide as its values, and no narrower than it was: the styled cells' larger fonts are not measured.
             foreach (DataGridViewColumn column in Columns)
+            {
                 column.SortMode = DataGridViewColumnSortMode.NotSortable;
+                column.MinimumWidth = column.Width;
+            }
+            AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
         }
 
         void onCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)

@@ -113,9 +113,9 @@ namespace BRITEREX.BizControl.Rzrq
         readonly ComboBox asset = new ComboBox { Name = "cmbAsset", DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Text" };
         readonly ComboBox model = new ComboBox { Name = "cmbModel", DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Text" };
         readonly NumericUpDown copies = new NumericUpDown { Name = "numCopies", Minimum = 1, Maximum = 100000, Value = 1 };
-        readonly Button preview = new Button { Name = "btnPreview" };
-        readonly Button order = new Button { Name = "btnOrder", Enabled = false };
-        readonly Button risk = new Button { Name = "btnRisk" };
+        readonly Button preview = new Button { Name = "btnPreview", AutoSize = true };
+        readonly Button order = new Button { Name = "btnOrder", Enabled = false, AutoSize = true };
+        readonly Button risk = new Button { Name = "btnRisk", AutoSize = true };
         readonly Label balance;
         bool loading;
 
@@ -253,7 +253,7 @@ namespace BRITEREX.BizControl.Rzrq
         public PackageInsPreviewPanel()
         {
             Controls.Add(grid);
-            var top = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 28 };
+            var top = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 28, ForeColor = System.Drawing.Color.Gainsboro };
             Controls.Add(top);
             finance = Panels.AddLabel(top, "lblFinanceEnableBalance");
         }

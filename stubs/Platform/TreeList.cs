@@ -152,7 +152,9 @@ namespace DevExpress.XtraTreeList
             grid = new DataGridView
             {
                 Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
-                RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = true
+                RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = true,
+                // The terminal's dark skin, which the designer's cell colours are made for.
+                BackgroundColor = Color.FromArgb(34, 34, 34), DefaultCellStyle = { BackColor = Color.FromArgb(34, 34, 34), ForeColor = Color.Gainsboro }
             };
             Controls.Add(grid);
             grid.CellFormatting += onCellFormatting;
