@@ -209,7 +209,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                     }
                     // The ratio is rounded to two decimals before scaling, so progress moves in
                     // whole percent steps. Example: 3,333 / 10,000 rounds to 0.33 and shows 33.
-                    return (int)(NumberHelper.DoubleDivision(EntrustBalance, InsBalance, 2, RoundMode.Round) * 100);
+                    return (int)System.Math.Round(NumberHelper.DoubleDivision(EntrustBalance, InsBalance, 2, RoundMode.Round) * 100);
                 }
 
                 // For every other direction progress is measured in quantity against the
@@ -221,7 +221,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 // EntrustNum includes today's and earlier entrusted quantity, so the ratio can
                 // pass 100 when entrusts exceed the instruction; the progress bar column is
                 // declared with a 0 to 100 range.
-                return (int)(NumberHelper.DoubleDivision(EntrustNum, this.Cache.InsAmount, 2, RoundMode.Round) * 100);
+                return (int)System.Math.Round(NumberHelper.DoubleDivision(EntrustNum, this.Cache.InsAmount, 2, RoundMode.Round) * 100);
             }
         }
 
@@ -241,9 +241,9 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                     {
                         return 0;
                     }
-                    // Although the property is a double, the value is truncated to a whole percent
-                    // so it matches EntrustRatio. Example: 1,250 / 5,000 gives 0.25 and shows 25.
-                    return (int)(NumberHelper.DoubleDivision(DealBalance, InsBalance, 2, RoundMode.Round) * 100);
+                    // Although the property is a double, the value is kept to a whole percent so
+                    // it matches EntrustRatio. Example: 1,250 / 5,000 gives 0.25 and shows 25.
+                    return (int)System.Math.Round(NumberHelper.DoubleDivision(DealBalance, InsBalance, 2, RoundMode.Round) * 100);
                 }
 
 
@@ -251,7 +251,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 {
                     return 0;
                 }
-                return (int)(NumberHelper.DoubleDivision(DealNum, InsNumber, 2, RoundMode.Round) * 100);
+                return (int)System.Math.Round(NumberHelper.DoubleDivision(DealNum, InsNumber, 2, RoundMode.Round) * 100);
             }
         }
 

@@ -753,9 +753,12 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             get
             {
                 // Integer truncation drops the fraction, so any fill under 1% gives 0; e.g. 5
-                // filled of 1000 planned is 0.5, cast to 0, then bumped to 1. Divides by the raw
-                // cached plan amount; with a zero plan the double result is Infinity or NaN before
-                // the cast.
+                // filled of 1000 planned is 0.5, cast to 0, then bumped to 1. A line with no
+                // planned amount, such as a value-based line, shows 0 instead of dividing by zero.
+                if (InsStockCache.InsAmount.DoubleEqualZero())
+                {
+                    return 0;
+                }
                 int valueInt = (int)(DealAmount / InsStockCache.InsAmount * 100);
                 // Forces at least 1 whenever something has filled, so a started line never reads
                 // 0%.
@@ -777,7 +780,11 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             get
             {
                 // Same rounding as the fill ratio: 3 ordered of 1000 planned truncates to 0 and is
-                // then raised to 1, so an ordered line never reads 0%.
+                // then raised to 1, so an ordered line never reads 0%. No planned amount shows 0.
+                if (InsStockCache.InsAmount.DoubleEqualZero())
+                {
+                    return 0;
+                }
                 int valueInt = (int)(EntrustAmount / InsStockCache.InsAmount * 100);
                 if (valueInt == 0 && EntrustAmount > 0)
                 {

@@ -890,7 +890,11 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             {
                 // The cast truncates toward zero. For example, 999 of 1000 gives 99, and 5 of 1000
                 // gives 0.5, which becomes 0. The next step lifts a non-zero deal that rounds to 0
-                // up to 1, so any progress shows at least 1.
+                // up to 1, so any progress shows at least 1. A total amount of 0 shows 0.
+                if (InsComm.DoubleEqualZero(this.InsAmount))
+                {
+                    return 0;
+                }
                 int temp = (int)((this.DealAmount / this.InsAmount) * 100);
                 if (temp == 0 && this.DealAmount > 0)
                 {
@@ -906,8 +910,12 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         {
             get
             {
-                // Same truncation and minimum-of-1 rule as DealRatio, applied to the entrusted
-                // amount.
+                // Same truncation, minimum-of-1 and zero-total rules as DealRatio, applied to the
+                // entrusted amount.
+                if (InsComm.DoubleEqualZero(this.InsAmount))
+                {
+                    return 0;
+                }
                 int temp = (int)((this.EntrustAmount / this.InsAmount) * 100);
                 if (temp == 0 && this.EntrustAmount > 0)
                 {

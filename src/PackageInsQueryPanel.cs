@@ -105,6 +105,8 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
 
         private Font localSystemFont;
 
+        private Font localUnderlineFont;
+
 
         #endregion 
          
@@ -367,10 +369,11 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                     case 'm':
                         e.Appearance.ForeColor = OSkinManager.ColorAdapter.交易状态文字_正在进行中;
                         break;
-                    // Status '1' and status '4' are underlined in addition to their colour.
+                    // Status '1' and status '4' are underlined in addition to their colour; the
+                    // underlined font is made on the first paint and reused after that.
                     case '1':
                         e.Appearance.ForeColor = OSkinManager.ColorAdapter.交易状态文字_正在进行中;
-                        e.Appearance.Font = new Font(e.Appearance.Font.Name, e.Appearance.Font.Size, FontStyle.Underline);
+                        e.Appearance.Font = localUnderlineFont ?? (localUnderlineFont = new Font(e.Appearance.Font.Name, e.Appearance.Font.Size, FontStyle.Underline));
                         break;
                     case '3':
                     case '7':
@@ -383,7 +386,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                         break;
                     case '4':
                         e.Appearance.ForeColor = OSkinManager.ColorAdapter.交易状态文字_停用拒绝;
-                        e.Appearance.Font = new Font(e.Appearance.Font.Name, e.Appearance.Font.Size, FontStyle.Underline);
+                        e.Appearance.Font = localUnderlineFont ?? (localUnderlineFont = new Font(e.Appearance.Font.Name, e.Appearance.Font.Size, FontStyle.Underline));
                         break;
                     
                 }
@@ -733,8 +736,8 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             if (this.localInsCacheView != null)
             {
                 this.localInsCacheView.DataMatchType = button.Text;
+                localInsCacheView.RefreshViewNow();
             }
-            localInsCacheView.RefreshViewNow();
             setRowCount();
 
             // Filtering down to an empty tree fires no FocusedNodeChanged, so listeners are told

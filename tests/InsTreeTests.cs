@@ -64,6 +64,16 @@ namespace RzrqPackageIns.Tests
         });
 
         [Fact]
+        public void ALineWithNoPlannedAmountShowsRatiosOfZero() => Ui.Run(() =>
+        {
+            var tree = Open(out _, d => Ui.Table(d, "EquityInsStock").First(r => (int)r["InsId"] == 12 && (string)r["ReportCode"] == "600036")["InsAmount"] = 0);
+            var line = tree.Nodes.First(n => ((IInsViewModel)n.Data).InsId == 12).Nodes.Select(n => n.Data).First(l => ((IInsViewModel)l).ReportCode == "600036");
+
+            Assert.Equal("0", Ui.CellText(tree, line, "成交比例"));
+            Assert.Equal("0", Ui.CellText(tree, line, "委托比例"));
+        });
+
+        [Fact]
         public void WithoutThePriorityParameterTheNewestComesFirst() => Ui.Run(() =>
         {
             var tree = Open(out _, d => d["SysParams"]["InsPriority"] = "0");
