@@ -19,7 +19,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
     /// Both old and new focus are passed so handlers can react to the transition; either may be
     /// null when no node had or has focus.
     /// </summary>
-    public class FocusedNodeChangedEnvetArgs
+    public class InsFocusedNodeChangedEventArgs
     {
         /// <summary>
         /// 旧的焦点节点

@@ -10,6 +10,6 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         /// </summary>
         void InsCancel(List<IInsViewModel> insList, string remark);
         void CacheRefresh();
-        void GetWfInstanceId(int insId, int ModifyId);
+        void GetWfInstanceId(int insId, int modifyId);
     }
 }

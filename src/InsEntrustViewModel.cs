@@ -49,7 +49,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         /// <summary>
         /// 委托状态名称
         /// </summary>
-        private string _entustStatusName;
+        private string _entrustStatusName;
      
         /// <summary>
         /// 本地ETF缓存对象
@@ -152,13 +152,13 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 // The status name is looked up again when the current status differs from the
                 // stored old status, or when no name has been cached yet.
                 if (_oldEntrustStatus != InsEntrustModel.EntrustStatus 
-                || string.IsNullOrEmpty(_entustStatusName))
+                || string.IsNullOrEmpty(_entrustStatusName))
                 {
                     // Dictionary 40102 maps the status character to its display name.
-                    _entustStatusName = GContext.Get<IClientCacheReader>().Dictionary.GetPK(40102,
+                    _entrustStatusName = GContext.Get<IClientCacheReader>().Dictionary.GetPK(40102,
                                                                                              InsEntrustModel.EntrustStatus.ToString(), false).SubDicName;
                 }
-                return _entustStatusName;
+                return _entrustStatusName;
             }
         }
 
@@ -643,7 +643,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             // This is the starting value the status getter compares against the row's current
             // status.
             this._oldEntrustStatus = '/';
-            this._entustStatusName = string.Empty;
+            this._entrustStatusName = string.Empty;
         }
         #endregion
         #endregion

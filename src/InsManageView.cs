@@ -43,7 +43,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
 
 
             //事件
-            this.insPanel.FocusedNodeChangedEnvet += insPanel_FocusedNodeChangedEnvet;
+            this.insPanel.FocusedNodeChangedEvent += insPanel_FocusedNodeChangedEvent;
             this.insPanel.TreeListRefreshedEvent += insPanel_TreeListRefreshedEvent;
 
             //数据初始化
@@ -62,7 +62,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         /// Mirrors the focused tree node into the detail panel and every grid. A null node clears
         /// them all by setting InsId to -1, so the grids have no instruction to show.
         /// </summary>
-        void insPanel_FocusedNodeChangedEnvet(object arg1, FocusedNodeChangedEnvetArgs arg2)
+        void insPanel_FocusedNodeChangedEvent(object arg1, InsFocusedNodeChangedEventArgs arg2)
         {
             var viewModel = arg2.FocusedNodeData;
 

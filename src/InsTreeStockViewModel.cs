@@ -43,7 +43,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         /// <summary>
         /// 委托方向缓存
         /// </summary>
-        private IEntrustDirectionDefineCache localEntrustDirectionDefineCacahe;
+        private IEntrustDirectionDefineCache localEntrustDirectionDefineCache;
 
         /// <summary>
         /// 撤单人缓存
@@ -201,12 +201,12 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         {
             get
             {
-                if (localEntrustDirectionDefineCacahe == null || localEntrustDirectionDefineCacahe.IsNull())
+                if (localEntrustDirectionDefineCache == null || localEntrustDirectionDefineCache.IsNull())
                 {
-                    localEntrustDirectionDefineCacahe = GContext.Get<BRITEREX.Cache.IClientCacheReader>().EntrustDirectionDefine.GetPK(InsStockCache.EntrustDirection);
+                    localEntrustDirectionDefineCache = GContext.Get<BRITEREX.Cache.IClientCacheReader>().EntrustDirectionDefine.GetPK(InsStockCache.EntrustDirection);
                 }
 
-                return localEntrustDirectionDefineCacahe;
+                return localEntrustDirectionDefineCache;
             }
         }
 

@@ -34,7 +34,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         /// <summary>
         /// 委托方向
         /// </summary>
-        IEntrustDirectionDefineCache localEntrustDirectionDefineCacahe;
+        IEntrustDirectionDefineCache localEntrustDirectionDefineCache;
         #region 操作初始化
         public InsViewModel()
         {
@@ -192,11 +192,11 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         {
             get
             {
-                if ((localEntrustDirectionDefineCacahe == null) || (localEntrustDirectionDefineCacahe.IsNull()))
+                if ((localEntrustDirectionDefineCache == null) || (localEntrustDirectionDefineCache.IsNull()))
                 {
-                    localEntrustDirectionDefineCacahe = GContext.Get<BRITEREX.Cache.IClientCacheReader>().EntrustDirectionDefine.GetPK(this.Direction);
+                    localEntrustDirectionDefineCache = GContext.Get<BRITEREX.Cache.IClientCacheReader>().EntrustDirectionDefine.GetPK(this.Direction);
                 }
-                return localEntrustDirectionDefineCacahe;
+                return localEntrustDirectionDefineCache;
             }
         }
         #endregion

@@ -51,7 +51,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         }
 
 
-        private Action<object, FocusedNodeChangedEnvetArgs> localFocusedNodeChangedEnvet;
+        private Action<object, InsFocusedNodeChangedEventArgs> localFocusedNodeChangedEvent;
 
         /// <summary>
         ///  焦点行改变事件
@@ -59,15 +59,15 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         [Browsable(true)]
         [Description(@"焦点行改变事件")]
         [Category("杂项")]
-        public event Action<object, FocusedNodeChangedEnvetArgs> FocusedNodeChangedEnvet
+        public event Action<object, InsFocusedNodeChangedEventArgs> FocusedNodeChangedEvent
         {
             add
             {
-                localFocusedNodeChangedEnvet += value;
+                localFocusedNodeChangedEvent += value;
             }
             remove
             {
-                localFocusedNodeChangedEnvet -= value;
+                localFocusedNodeChangedEvent -= value;
             }
         }
 
@@ -99,7 +99,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         /// <summary>
         /// 指令撤消确认用数组
         /// </summary>
-        private List<InsCancelOut> cancleInsViewModel = new List<InsCancelOut>();
+        private List<InsCancelOut> insCancelOutList = new List<InsCancelOut>();
 
         private OEquityInsStockCacheTreeController<IInsViewModel, InsTreeStockViewModel ,InsViewModel> localInsCacheView;
 
@@ -184,7 +184,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             List<InsCancelOut> myList = new List<InsCancelOut>();
             myList.AddRange(args);
              
-            foreach (var item in cancleInsViewModel)
+            foreach (var item in insCancelOutList)
             {
                 if (item == null)
                 {
@@ -203,7 +203,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             }
             // Fills in the price and stock-name display text that
             // dialog_TreeListCustomDrawNodeCellEvent reads for root rows.
-            DoInsInsCancelOutPrice(ref myList);
+            DoInsCancelOutPrice(ref myList);
 
             // The result dialog opens when the success prompt setting is on, or when at least one
             // result has a non-zero ErrorNo. Failures are shown even if the user has turned
@@ -268,8 +268,8 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             predicates.Add(rbtnCon.Text, new PredicateForEquity<IEquityInsCache, List<IEquityInsStockCache>>((param, param2) =>
                                                                                                insCacheFilter(param, param2, rbtnCon)
             ));
-            predicates.Add(rbtnRejustCancel.Text, new PredicateForEquity<IEquityInsCache, List<IEquityInsStockCache>>((param, param2) =>
-                                                                                                     insCacheFilter(param, param2, rbtnRejustCancel)
+            predicates.Add(rbtnRejectCancel.Text, new PredicateForEquity<IEquityInsCache, List<IEquityInsStockCache>>((param, param2) =>
+                                                                                                     insCacheFilter(param, param2, rbtnRejectCancel)
             )); 
             //加入这个的目的--初始化生成的树有排序
             tlstIns.Columns["YB_INS_ID"].SortOrder = SortOrder.Descending;
@@ -500,7 +500,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 return;
             }
             // Cleared here so CancelCallback never merges rows left over from an earlier cancel.
-            cancleInsViewModel.Clear();
+            insCancelOutList.Clear();
             List<IInsViewModel> list = new List<IInsViewModel>(); 
             List<IInsViewModel> cancelList = new List<IInsViewModel>(); 
             List<InsCancelConfirmViewModel> cancelConfirm = new List<InsCancelConfirmViewModel>();
@@ -529,7 +529,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             foreach (IInsViewModel insviewmodel in tlstIns.DataSource as List< IInsViewModel>)
             {
                 InsCancelOut insCancelOut = new InsCancelOut(insviewmodel);
-                cancleInsViewModel.Add(insCancelOut);
+                insCancelOutList.Add(insCancelOut);
             }
 
             // This is checked after the loop because the selection can hold only leg rows, which
@@ -618,7 +618,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         /// 指令撤消用数据处理
         /// </summary>
         /// <param name="cancelout"></param>
-        private void DoInsInsCancelOutPrice(ref List<InsCancelOut> cancelout)
+        private void DoInsCancelOutPrice(ref List<InsCancelOut> cancelout)
         {
             foreach (var item in cancelout)
             {
@@ -675,21 +675,21 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             if (instemp)
                 return;
             #endregion
-            InsCancelConfirmViewModel cancanlconfirm = new InsCancelConfirmViewModel(entity);
+            InsCancelConfirmViewModel insCancelConfirm = new InsCancelConfirmViewModel(entity);
             // Orders whose status is in CanNotCancel are still added to the confirm list so the
             // user sees why, but they are not added to the send list.
             if (!InsCancelConfirmViewModel.CanNotCancel.Contains(entity.InsStatus))//这种状态允许撤消
             {
-                cancanlconfirm.ConfirmResult = ConfirmType.TheEntrustsIsErroring;
+                insCancelConfirm.ConfirmResult = ConfirmType.TheEntrustsIsErroring;
                 cancelList.Add(entity);
                 cancelListL.Add(entity);
             }
             else
             {
-                cancanlconfirm.ConfirmResult = ConfirmType.InsErro;
-                cancanlconfirm.TipStr = "指令无法撤消";
+                insCancelConfirm.ConfirmResult = ConfirmType.InsErro;
+                insCancelConfirm.TipStr = "指令无法撤消";
             }
-            cancelConfirm.Add(cancanlconfirm);
+            cancelConfirm.Add(insCancelConfirm);
         }
         
         private void setInsStockValue(List<InsCancelConfirmViewModel> cancelConfirm)
@@ -705,10 +705,10 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                     var tempConfirmViewModel = cancelConfirm.Find(c => c.InsId == stock.InsId && c.IsGroupRow());
                     if (tempConfirmViewModel != null)
                     {
-                        InsCancelConfirmViewModel instockCanelconfirm = new InsCancelConfirmViewModel(index);
-                        instockCanelconfirm.ConfirmResult = tempConfirmViewModel.ConfirmResult;
-                        instockCanelconfirm.TipStr = tempConfirmViewModel.TipStr;
-                        cancelConfirm.Add(instockCanelconfirm);
+                        InsCancelConfirmViewModel insStockCancelConfirm = new InsCancelConfirmViewModel(index);
+                        insStockCancelConfirm.ConfirmResult = tempConfirmViewModel.ConfirmResult;
+                        insStockCancelConfirm.TipStr = tempConfirmViewModel.TipStr;
+                        cancelConfirm.Add(insStockCancelConfirm);
                     }
                 }
             }
@@ -764,13 +764,13 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         /// <param name="e"></param>
         private void sendFocusedNodeChangeEvent(FocusedNodeChangedEventArgs e)
         {
-            if (localFocusedNodeChangedEnvet != null)
+            if (localFocusedNodeChangedEvent != null)
             {
-                FocusedNodeChangedEnvetArgs arg = new FocusedNodeChangedEnvetArgs();
+                InsFocusedNodeChangedEventArgs arg = new InsFocusedNodeChangedEventArgs();
                 arg.FocusedNodeData = tlstIns.GetDataRecordByNode(tlstIns.FocusedNode) as IInsViewModel;
                 // A null e, sent when the filter empties the list, reports no previous node.
                 arg.OldNodeData = (e == null ? null : tlstIns.GetDataRecordByNode(e.OldNode)) as IInsViewModel;
-                localFocusedNodeChangedEnvet?.Invoke(tlstIns, arg);
+                localFocusedNodeChangedEvent?.Invoke(tlstIns, arg);
             }
         }
 
@@ -1110,10 +1110,10 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             } 
             // Wrapping the list in pipes allows whole-token matching. Example: "1|5" becomes
             // "|1|5|", which contains "|1|". "11" becomes "|11|", which does not.
-            string marekNoListRE = @"|" + insCache.MarketNoList + @"|";
+            string marketNoListRE = @"|" + insCache.MarketNoList + @"|";
 
-            return marekNoListRE.Contains(@"|" + 1 + @"|") ||
-                   marekNoListRE.Contains(@"|" + 2 + @"|"); 
+            return marketNoListRE.Contains(@"|" + 1 + @"|") ||
+                   marketNoListRE.Contains(@"|" + 2 + @"|"); 
         }
 
         /// <summary>
@@ -1156,7 +1156,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             {
                 insStatus = new char[]{ '7' };
             }
-            else if (button == rbtnRejustCancel)
+            else if (button == rbtnRejectCancel)
             {
                 insStatus = new char[]{ '4', '5', '6' };
             } 
@@ -1245,7 +1245,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         private ORadioButton rbtnUnDeal;
         private ORadioButton rbtnDealing;
         private OFlatButtonH28 btnCancel;
-        private ORadioButton rbtnRejustCancel;
+        private ORadioButton rbtnRejectCancel;
         private ORadioButton rbtnCon;
         private OLabel lblRowCount;
 
@@ -1304,7 +1304,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             this.rbtnUnDeal = new ORadioButton();
             this.rbtnDealing = new ORadioButton();
             this.btnCancel = new OFlatButtonH28();
-            this.rbtnRejustCancel = new ORadioButton();
+            this.rbtnRejectCancel = new ORadioButton();
             this.rbtnCon = new ORadioButton();
             this.col_UnDealAmount = new OTreeListColumn();
             this.col_UnEntrustAmount = new OTreeListColumn();
@@ -1708,7 +1708,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             this.hsPanel1.Controls.Add(this.rbtnUnDeal);
             this.hsPanel1.Controls.Add(this.rbtnDealing);
             this.hsPanel1.Controls.Add(this.btnCancel);
-            this.hsPanel1.Controls.Add(this.rbtnRejustCancel);
+            this.hsPanel1.Controls.Add(this.rbtnRejectCancel);
             this.hsPanel1.Controls.Add(this.rbtnCon);
             this.hsPanel1.Dock = DockStyle.Bottom;
             this.hsPanel1.ForeColor = SystemColors.Control;
@@ -1816,23 +1816,23 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             this.btnCancel.Text = "撤消";
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
             // 
-            // rbtnRejustCancel
+            // rbtnRejectCancel
             // 
-            this.rbtnRejustCancel.AutoSize = false;
-            this.rbtnRejustCancel.BackColor = Color.FromArgb(15, 15, 15);
-            this.rbtnRejustCancel.BackColorStyle = (RadioBtnStyleEnum)1;
-            this.rbtnRejustCancel.Font = new Font("宋体", 9F);
-            this.rbtnRejustCancel.Location = new Point(380, 1);
-            this.rbtnRejustCancel.Margin = new Padding(0);
-            this.rbtnRejustCancel.Name = "rbtnRejustCancel";
-            this.rbtnRejustCancel.Padding = new Padding(11, 0, 5, 0);
-            this.rbtnRejustCancel.RadioStyle = (ORadioButtonStyle)3;
-            this.rbtnRejustCancel.Size = new Size(96, 35);
-            this.rbtnRejustCancel.TabIndex = 4;
-            this.rbtnRejustCancel.Tag = "4";
-            this.rbtnRejustCancel.Text = "拒绝/撤消";
-            this.rbtnRejustCancel.UseVisualStyleBackColor = false;
-            this.rbtnRejustCancel.Click += new EventHandler(this.rbtn_Click);
+            this.rbtnRejectCancel.AutoSize = false;
+            this.rbtnRejectCancel.BackColor = Color.FromArgb(15, 15, 15);
+            this.rbtnRejectCancel.BackColorStyle = (RadioBtnStyleEnum)1;
+            this.rbtnRejectCancel.Font = new Font("宋体", 9F);
+            this.rbtnRejectCancel.Location = new Point(380, 1);
+            this.rbtnRejectCancel.Margin = new Padding(0);
+            this.rbtnRejectCancel.Name = "rbtnRejectCancel";
+            this.rbtnRejectCancel.Padding = new Padding(11, 0, 5, 0);
+            this.rbtnRejectCancel.RadioStyle = (ORadioButtonStyle)3;
+            this.rbtnRejectCancel.Size = new Size(96, 35);
+            this.rbtnRejectCancel.TabIndex = 4;
+            this.rbtnRejectCancel.Tag = "4";
+            this.rbtnRejectCancel.Text = "拒绝/撤消";
+            this.rbtnRejectCancel.UseVisualStyleBackColor = false;
+            this.rbtnRejectCancel.Click += new EventHandler(this.rbtn_Click);
             // 
             // rbtnCon
             // 

@@ -118,14 +118,14 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         }
         #endregion
 
-        #region 方法实现: private void getWfInsTanceId(AsyncContext context, int insId,int modifyId)
+        #region 方法实现: private void getWfInstanceId(AsyncContext context, int insId,int modifyId)
         /// <summary>
         /// 根据指令获取Id
         /// </summary>
         /// <param name="context"></param>
         /// <param name="insId"></param>
         /// <param name="modifyId"></param>
-        private void getWfInsTanceId(AsyncContext context, int insId, int modifyId)
+        private void getWfInstanceId(AsyncContext context, int insId, int modifyId)
         {
             try
             {
@@ -147,14 +147,14 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         }
         #endregion
 
-        #region 方法实现：void IRzrqPackageInsPanelPresenter.GetWfInstanceId(int insId, int ModifyId)
-        void IRzrqPackageInsPanelPresenter.GetWfInstanceId(int insId, int ModifyId)
+        #region 方法实现：void IRzrqPackageInsPanelPresenter.GetWfInstanceId(int insId, int modifyId)
+        void IRzrqPackageInsPanelPresenter.GetWfInstanceId(int insId, int modifyId)
         {
             // Only the most recent lookup is kept; an earlier one still running is stopped first.
-            if (localAsyncManager.IsRunning<int, int>(getWfInsTanceId))
-                localAsyncManager.StopInvoke<int, int>(getWfInsTanceId);
+            if (localAsyncManager.IsRunning<int, int>(getWfInstanceId))
+                localAsyncManager.StopInvoke<int, int>(getWfInstanceId);
 
-            localAsyncManager.BeginInvoke<int, int>(getWfInsTanceId, insId, ModifyId);
+            localAsyncManager.BeginInvoke<int, int>(getWfInstanceId, insId, modifyId);
         }
         #endregion
     }

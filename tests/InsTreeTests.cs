@@ -94,7 +94,7 @@ namespace RzrqPackageIns.Tests
             Assert.Equal("1", Ui.Named<Label>(view, "lblRowCount").Text);
             filter("rbtnCon");
             Assert.Equal(new[] { 13 }, Ui.Roots(tree));
-            filter("rbtnRejustCancel");
+            filter("rbtnRejectCancel");
             Assert.Equal(new[] { 14 }, Ui.Roots(tree));
             filter("rbtnAll");
             Assert.Equal(new[] { 19, 12, 14, 13, 11 }, Ui.Roots(tree));
