@@ -84,7 +84,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             if (arg2.FocusedNodeData is InsTreeStockViewModel)
             {
                 insInfoTable.IsParentRow = false;
-                var stockViewModel = (InsTreeStockViewModel)arg2.FocusedNodeData as InsTreeStockViewModel;
+                var stockViewModel = (InsTreeStockViewModel)arg2.FocusedNodeData;
                 gcDealPackageIns.InsStockCache = stockViewModel.InsStockCache;
                 gcEntrustPackageIns.InsStockCache = stockViewModel.InsStockCache;
                 gcRiskPackageIns.InsStockCache = stockViewModel.InsStockCache;

@@ -6,7 +6,6 @@ using BRITEREX.EquityCommon;
 using BRITEREX.GlobalContext;
 using BRITEREX.TaskWF;
 using BRITEREX.Service.EQ;
-using BRITEREX.EquityCommon;
 using BRITEREX.Cache.EquityCache;
 using BRITEREX.Common;
 
@@ -258,7 +257,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 {
                     // Every row uses "0" as its parent, the mark of a top-level row, so instruction
                     // rows sit at the top level of the tree.
-                    localParentKey = string.Format("{0}", 0);
+                    localParentKey = "0";
                 }
                 return localParentKey;
             }
@@ -429,7 +428,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 }
                 return string.Format("{0} {1}",
                         temp.OperateDate.ToString("yyyy-MM-dd"),
-                        temp.OperateTime.ToString(@"hh\:mm\:ss")); ;
+                        temp.OperateTime.ToString(@"hh\:mm\:ss"));
             }
         }
         /// <summary>
@@ -653,7 +652,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 }
                 return string.Format("{0} {1}",
                         temp.OperateDate.ToString("yyyy-MM-dd"),
-                        temp.OperateTime.ToString(@"hh\:mm\:ss")); ;
+                        temp.OperateTime.ToString(@"hh\:mm\:ss"));
             }
         }
         /// <summary>
@@ -690,7 +689,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             }
             if (InsStockCacheList.Exists(temp => temp.MarketNo != InsStockCacheList[0].MarketNo))
             {
-                return "-";
+                return cnsDefaultStr;
             }
             return BRITEREX.GlobalContext.GContext.Get<BRITEREX.Cache.IClientCacheReader>().Market.GetPK(InsStockCacheList[0].MarketNo).MarketName;
         }
@@ -727,7 +726,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 // Skips the definition lookup when the direction is unknown or mixed.
                 if (this.Direction == -1)
                 {
-                    return "-";
+                    return cnsDefaultStr;
                 }
                 return EntrustDirectionDefineCache.EntrustDirectionName;
             }
@@ -746,9 +745,8 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         /// </summary>
         private int SetDirection()
         {
-            int direction = -1;
             // Reads the first child directly, so this assumes at least one stock line exists.
-            direction = base.ChildCacheItemList[0].EntrustDirection;
+            int direction = base.ChildCacheItemList[0].EntrustDirection;
             foreach (IEquityInsStockCache temp in base.ChildCacheItemList)
             {
                 if (direction != temp.EntrustDirection)
@@ -972,9 +970,9 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
 
         string setBoardBlockType() {
             string firstBoardBlockType = "";
-            // Each detail row is cast through object to InsTreeStockViewModel, so every entry in
-            // Detail is expected to be of that type, or the cast throws.
-            int cnt = isMixing(base.Detail, entity => ((Menu.Ins.RzrqPackageIns.InsTreeStockViewModel)(object)entity).BoardBlockType, ref firstBoardBlockType);
+            // Each detail row is cast to InsTreeStockViewModel, so every entry in Detail is
+            // expected to be of that type, or the cast throws.
+            int cnt = isMixing(base.Detail, entity => ((InsTreeStockViewModel)entity).BoardBlockType, ref firstBoardBlockType);
             // Zero means no detail rows, one means a single shared board type, and anything higher
             // means mixed types.
             if (cnt == 0)
@@ -987,7 +985,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             }
             else
             {
-                return string.Format("{0}", "-");
+                return cnsDefaultStr;
             }
 
         }

@@ -609,7 +609,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                     {
                         item.InsPriceText = item.InsPrice.ToString();
                     }
-                    item.StockNameText = item.StockName;;
+                    item.StockNameText = item.StockName;
                 }
             }
         }
@@ -654,7 +654,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                     {
                         item.InsPriceText = item.InsLimitPrice.ToString();
                     }
-                    item.StockNameText = item.StockName; ;
+                    item.StockNameText = item.StockName;
                 }
             }
         }
@@ -671,8 +671,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             #region 重复数据过滤
             // When the same InsId is selected twice, only the first entry is kept, so an order is
             // never sent for cancel twice.
-            var instemp = cancelConfirm.Exists(x => x.InsId == entity.InsId);
-            if (instemp)
+            if (cancelConfirm.Exists(x => x.InsId == entity.InsId))
                 return;
             #endregion
             InsCancelConfirmViewModel insCancelConfirm = new InsCancelConfirmViewModel(entity);
@@ -867,9 +866,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 // hand cursor.
                 if (rootGroup.InsStatusName == "操作中" || rootGroup.InsStatusName == "等待审核")
                 {
-                    int YbInsId = rootGroup.InsId;
-                    int IndexDailyModify = rootGroup.InsCache.IndexDailyModify;
-                    localPres.GetWfInstanceId( YbInsId, IndexDailyModify);
+                    localPres.GetWfInstanceId(rootGroup.InsId, rootGroup.InsCache.IndexDailyModify);
                 }
             }
         }
