@@ -34,7 +34,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 item.CancelReason = cancelReason;
                 lvinput.ZlpubOinscancelbatch.Add(item);
             }
-            List<hspub_opubinscancelreturn> orderids = new List<hspub_opubinscancelreturn>();
+            List<hspub_opubinscancelreturn> cancelResults = new List<hspub_opubinscancelreturn>();
             {
                 LSOUTPUT_融资融券公共_融资融券指令批量撤销 lvresult;
                 try
@@ -49,8 +49,8 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 {
                     throw new OException(Resources.RzrqInsCancelFail, ex, true);
                 }
-                orderids.AddRange(lvresult.HspubOpubinscancelreturn);
-                return orderids;
+                cancelResults.AddRange(lvresult.HspubOpubinscancelreturn);
+                return cancelResults;
             }
         }
         #endregion

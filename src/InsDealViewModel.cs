@@ -136,7 +136,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 {
                     // With no ETF record or a zero report unit the column shows 0 instead of
                     // dividing by zero.
-                    if (EtfCache2 == null || EtfCache2.IsNull() || EtfCache2.EtfReportUnit == 0)
+                    if (EtfCache == null || EtfCache.IsNull() || EtfCache.EtfReportUnit == 0)
                     {
                         return 0;
                     }
@@ -144,7 +144,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                     // divided by the report unit; e.g. 2,000,000 shares with a unit of 1,000,000
                     // give 2. Integer division may apply, depending on the field types, in which
                     // case partial units are dropped.
-                    return CacheItem.DealAmount / EtfCache2.EtfReportUnit;
+                    return CacheItem.DealAmount / EtfCache.EtfReportUnit;
                 }
                 return InsDealModel.DealAmount;
             }
@@ -327,16 +327,16 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         }
 
         /// <summary>
-        /// Holds the ETF query record for ConValue; it is null until EtfCache2 is first read.
+        /// Holds the ETF query record for ConValue; it is null until EtfCache is first read.
         /// </summary>
-        IEtfBaseInfoQueryCache _etfCache2 = null;
+        IEtfBaseInfoQueryCache _etfCache = null;
 
         /// <summary>
         /// etf缓存对象
         /// </summary>
         [Browsable(false)]
         [DisplayName("etf缓存对象")]
-        public IEtfBaseInfoQueryCache EtfCache2
+        public IEtfBaseInfoQueryCache EtfCache
         {
             get
             {
@@ -357,15 +357,15 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 }
                 // The query record is fetched once and kept; later reads only refresh its access
                 // time so the cache keeps the entry alive.
-                if (_etfCache2 == null || _etfCache2.IsNull())
+                if (_etfCache == null || _etfCache.IsNull())
                 {
-                    _etfCache2 = GContext.Get<IClientCacheReader>().EtfBaseInfoQuery.GetPK(CacheItem.MarketNo, etfCode, false);
+                    _etfCache = GContext.Get<IClientCacheReader>().EtfBaseInfoQuery.GetPK(CacheItem.MarketNo, etfCode, false);
                 }
                 else
                 {
-                    _etfCache2.RefreshAccessTime();
+                    _etfCache.RefreshAccessTime();
                 }
-                return _etfCache2;
+                return _etfCache;
             }
         }
 

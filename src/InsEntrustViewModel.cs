@@ -54,7 +54,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         /// <summary>
         /// 本地ETF缓存对象
         /// </summary>
-        private IEtfBaseInfoQueryCache _etfCache2;
+        private IEtfBaseInfoQueryCache _etfCache;
         /// <summary>
         /// 证券缓存对象
         /// </summary>
@@ -264,10 +264,10 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 //ETF申购赎回用份额
                 if (CommFunc.NeedEntrustByCombo(StockCache.StockType, InsEntrustModel.EntrustDirection))
                 {
-                    if (null == EtfCache2 || EtfCache2.IsNull() || EtfCache2.EtfReportUnit == 0)
+                    if (null == EtfCache || EtfCache.IsNull() || EtfCache.EtfReportUnit == 0)
                         return 0;
                     else
-                        return InsEntrustModel.EntrustAmount / EtfCache2.EtfReportUnit;
+                        return InsEntrustModel.EntrustAmount / EtfCache.EtfReportUnit;
                 }
                 else
                     return InsEntrustModel.EntrustAmount;
@@ -343,10 +343,10 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 {
                     // Same unit conversion and zero fallback as EntrustValue, applied to the
                     // filled amount so the filled and ordered columns use the same measure.
-                    if (null == EtfCache2 || EtfCache2.IsNull() || EtfCache2.EtfReportUnit == 0)
+                    if (null == EtfCache || EtfCache.IsNull() || EtfCache.EtfReportUnit == 0)
                         return 0;
                     else
-                        return InsEntrustModel.TotalDealAmount / EtfCache2.EtfReportUnit;
+                        return InsEntrustModel.TotalDealAmount / EtfCache.EtfReportUnit;
                 }
                 else
                     return InsEntrustModel.TotalDealAmount;
@@ -560,7 +560,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         /// </summary>
         [DisplayName("缓存对象")]
         [Browsable(false)]
-        public IEtfBaseInfoQueryCache EtfCache2
+        public IEtfBaseInfoQueryCache EtfCache
         {
             get
             {
@@ -584,17 +584,17 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 // The code resolved above only matters when a fetch happens here. Once a non-null
                 // entry is held, later accesses only refresh its access time and keep the same
                 // entry.
-                if (_etfCache2 == null || _etfCache2.IsNull())
+                if (_etfCache == null || _etfCache.IsNull())
                 {
-                    _etfCache2 = GContext.Get<IClientCacheReader>().EtfBaseInfoQuery.GetPK(this.CacheItem.MarketNo,
+                    _etfCache = GContext.Get<IClientCacheReader>().EtfBaseInfoQuery.GetPK(this.CacheItem.MarketNo,
                     strETFCode, false);
                 }
                 else
                 {
                     // Keeps the held entry marked as recently used in the cache.
-                    _etfCache2.RefreshAccessTime();
+                    _etfCache.RefreshAccessTime();
                 }
-                return _etfCache2;
+                return _etfCache;
             }
         }
 

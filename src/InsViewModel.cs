@@ -510,21 +510,21 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             {
                 // Same three-way rule as the entrust status, applied to DealAmount, with the name
                 // looked up in dictionary 310008.
-                string intStatus = "1";
+                string strDicSubID = "1";
                 if (InsComm.DoubleEqualZero(this.DealAmount))
                 {
-                    intStatus = "1";
+                    strDicSubID = "1";
                 }
                 else if ((this.DealAmount > 0) && (this.DealAmount < this.InsAmount))
                 {
-                    intStatus = "2";
+                    strDicSubID = "2";
                 }
                 else if (this.DealAmount >= this.InsAmount)
                 {
-                    intStatus = "3";
+                    strDicSubID = "3";
                 }
 
-                return localCacheReader.Dictionary.GetPK(310008, intStatus).SubDicName;
+                return localCacheReader.Dictionary.GetPK(310008, strDicSubID).SubDicName;
             }
         }
         /// <summary>
@@ -935,15 +935,15 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         /// is empty. Values are compared with Equals on the first value, so with a reference-type
         /// TValue the first key must not be null when the list has more than one item.
         /// </summary>
-        int isMixing<TEntity, TValue>(IList<TEntity> enumerator, Func<TEntity, TValue> key, ref TValue firstValue)
+        int isMixing<TEntity, TValue>(IList<TEntity> list, Func<TEntity, TValue> key, ref TValue firstValue)
         {
             firstValue = default(TValue);
             TValue currentValue = default(TValue);
 
             int enterTimes = 0;
-            for (int i = 0; i < enumerator.Count; i++)
+            for (int i = 0; i < list.Count; i++)
             {
-                TEntity entity = enumerator[i];
+                TEntity entity = list[i];
                 currentValue = key(entity);
                 if (i == 0)
                 {

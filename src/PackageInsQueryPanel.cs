@@ -193,11 +193,11 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 // A cached row counts as a leg of a returned order when it has the same InsId but
                 // a different KeyId. It takes that order's ErrorNo and ErrorInfo so the result
                 // tree can show the legs under their parent.
-                var tempInsViewModel = args.Find(index => index.InsIdValue == item.InsId && index.KeyId != item.KeyId);
-                if (tempInsViewModel != null)
+                var orderResult = args.Find(result => result.InsIdValue == item.InsId && result.KeyId != item.KeyId);
+                if (orderResult != null)
                 {
-                    item.ErrorNo = tempInsViewModel.ErrorNo;
-                    item.ErrorInfo = tempInsViewModel.ErrorInfo;
+                    item.ErrorNo = orderResult.ErrorNo;
+                    item.ErrorInfo = orderResult.ErrorInfo;
                     myList.Add(item);
                 }
             }
@@ -443,11 +443,11 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
             }
             else if (dataNode is InsTreeStockViewModel)
             {
-                InsTreeStockViewModel rootGroup = dataNode as InsTreeStockViewModel;
+                InsTreeStockViewModel stock = dataNode as InsTreeStockViewModel;
                 switch (e.Column.FieldName)
                 {
                     case "EPRICE":
-                        if (InsComm.DoubleEqualZero(rootGroup.InsPrice))
+                        if (InsComm.DoubleEqualZero(stock.InsPrice))
                         {
                             e.CellText = "--";
                         }
@@ -694,9 +694,9 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
         private void setInsStockValue(List<InsCancelConfirmViewModel> cancelConfirm)
         {
             List<IInsViewModel> lsDatasource = tlstIns.DataSource as List<IInsViewModel>;
-            foreach (var index in lsDatasource)
+            foreach (var row in lsDatasource)
             {
-                var stock = index as InsTreeStockViewModel;
+                var stock = row as InsTreeStockViewModel;
                 if (stock != null)
                 {
                     // A leg is attached only when its InsId matches a group row that is already in
@@ -704,7 +704,7 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                     var tempConfirmViewModel = cancelConfirm.Find(c => c.InsId == stock.InsId && c.IsGroupRow());
                     if (tempConfirmViewModel != null)
                     {
-                        InsCancelConfirmViewModel insStockCancelConfirm = new InsCancelConfirmViewModel(index);
+                        InsCancelConfirmViewModel insStockCancelConfirm = new InsCancelConfirmViewModel(row);
                         insStockCancelConfirm.ConfirmResult = tempConfirmViewModel.ConfirmResult;
                         insStockCancelConfirm.TipStr = tempConfirmViewModel.TipStr;
                         cancelConfirm.Add(insStockCancelConfirm);
@@ -828,11 +828,11 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 }
                 if (dataNode is InsTreeStockViewModel)
                 {
-                    InsTreeStockViewModel rootGroup = dataNode as InsTreeStockViewModel;
+                    InsTreeStockViewModel stock = dataNode as InsTreeStockViewModel;
                     if (e.Column.FieldName == "YB_NEW")
                     {
                         e.ImageIsNullShowDisPlay = false;
-                        if (rootGroup.IsNewIns == true)
+                        if (stock.IsNewIns == true)
                         {
                             e.ImageEnum = OSkinManager.ImageSetEnum.指令新增;
                         }

@@ -72,15 +72,15 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                     InsCancelOut item = new InsCancelOut(temp);
                     cancelList.Add(item);
                 }
-                var orderids = localService.InsexchCancelRzrq(insList, remark);
+                var cancelResults = localService.InsexchCancelRzrq(insList, remark);
                 foreach (IInsViewModel temp in insList)
                 {
                     // Results are matched by InsId; an instruction with no returned entry gets
                     // ErrorNo -1 and a message saying no cancel result came back.
-                    var id = orderids.Find(index => index.InsId == temp.InsId);
-                    var x = cancelList.Find(index => index.InsId == temp.InsId);
-                    x.ErrorNo = id == null ? -1 : id.ErrorNo;
-                    x.ErrorInfo = id == null ? "未返回撤销结果" : id.ErrorInfo;
+                    var result = cancelResults.Find(item => item.InsId == temp.InsId);
+                    var cancelOut = cancelList.Find(item => item.InsId == temp.InsId);
+                    cancelOut.ErrorNo = result == null ? -1 : result.ErrorNo;
+                    cancelOut.ErrorInfo = result == null ? "未返回撤销结果" : result.ErrorInfo;
                 }
                 localAsyncManager.CallView(localView.CancelCallback, cancelList);
             }
