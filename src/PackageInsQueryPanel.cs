@@ -1163,9 +1163,9 @@ namespace BRITEREX.Menu.Ins.RzrqPackageIns
                 return true;
             }
 
-            foreach (var ss in insStatus)
+            foreach (var status in insStatus)
             {
-                if (cache.InsStatus == ss)
+                if (cache.InsStatus == status)
                 {
                     if (isFilterCancel)
                     {
